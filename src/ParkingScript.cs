@@ -33,7 +33,7 @@ public class ParkingScript : MonoBehaviour
 		if (ans <= 8) {
 			countText.text = ans.ToString () + "/8";
 		} else {
-			countText.text = 5 + "/8";		
+			countText.text = 8 + "/8";		
 		}
 	}
 	void OnTriggerEnter(Collider collider)

@@ -69,6 +69,9 @@ public class JobTests
         taxi.gameObject.SendMessage("OnTriggerEnter", Make<Passanger>("Passenger").gameObject.AddComponent<Collider>());
         Engine.Frame(0f);
         Assert.Equal("1/8", parking.countText.text);
+        TaxiCollision.TotalPassenger = 9;
+        Engine.Frame(0f);
+        Assert.Equal("8/8", parking.countText.text);
     }
 
     [Fact]
